@@ -67,7 +67,7 @@ class Program
 
     static void BeolvasasFajlbol()
     {
-        string fajlneve = @"E:\Házi\Programozás\C#\Suli\ProgaOra\20240920\ConsoleApp2\ConsoleApp2\bin\Debug\varosok.txt";
+        string fajlneve = Path.Combine(AppContext.BaseDirectory, "varosok.txt");
         using (StreamReader sr = new StreamReader(fajlneve))
         {
             string? sor = sr.ReadLine();
