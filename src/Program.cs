@@ -81,9 +81,9 @@ class Program
 
                 // A line without a comma throws IndexOutOfRangeException, and a non-integer
                 // temperature throws FormatException. Fields after the second are ignored.
-                Varos left = new Varos(split[0], Convert.ToInt32(split[1]));
+                Varos varos = new Varos(split[0], Convert.ToInt32(split[1]));
 
-                Data.varosok.Add(left);
+                Data.varosok.Add(varos);
 
                 sor = sr.ReadLine();
             }
