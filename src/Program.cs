@@ -54,15 +54,13 @@ class Program
 
     static Varos LeghidegebbVaros()
     {
-        var leghidegebbVarosok = Data.varosok.OrderBy(x => x.Homerseklet).Take(1);
         // OrderBy is stable, so on a tie the city read first is returned.
-        return leghidegebbVarosok.First();
+        return Data.varosok.OrderBy(x => x.Homerseklet).Take(1).First();
     }
 
     static Varos LegmelegebbVaros()
     {
-        var legmelegebbVarosok = Data.varosok.OrderByDescending(x => x.Homerseklet).Take(1);
-        return legmelegebbVarosok.First();
+        return Data.varosok.OrderByDescending(x => x.Homerseklet).Take(1).First();
     }
 
     static void BeolvasasFajlbol()
